@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class InsUiStart : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+        GameObject objAudio = GameObject.Find("Canvas");
+        // false keeps local layout values, so the UI prefab keeps its own placement inside the
+        // Canvas.
+        transform.SetParent(objAudio.transform, false);
+	}
+
+}

@@ -1,0 +1,114 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Soomla.Store.Example;
+
+
+/// <summary>
+/// Hidden code panel: button presses are counted, and the right sequence pays a one-time candy
+/// bonus.
+/// </summary>
+public class MoreGames : MonoBehaviour {
+	
+	private int count = 0;
+	private int counttwo =0;
+	private int countfour =0;
+	private int countone =0;
+	private Audio a;
+
+	public void resetb() {
+
+		a.click();
+		count = 0;
+		counttwo = 0;
+		countfour = 0;
+		countone = 0;
+		
+	}
+
+	void giveReward() {
+		// The "fr" flag is set before paying, so the bonus is paid once per install. Example: a
+		// score of 10 becomes 310.
+		int fr = PlayerPrefs.GetInt ("fr");
+		if (fr == 0) {
+			PlayerPrefs.SetInt("fr",1);
+			a.superMove();
+			int score = PlayerPrefs.GetInt("score");
+			score += 300;
+			PlayerPrefs.SetInt("score", score);
+			
+			GameObject[] gos2 = GameObject.FindGameObjectsWithTag("candyt");
+			foreach (GameObject sc in gos2) {
+				Text candy = sc.GetComponent<Text>();
+				candy.text = "" + score;
+			}
+			exit();
+
+		}
+
+	}
+
+	/// <summary>
+	/// Pays only if the count is still at 999999 and ones, twos and fours were each pressed exactly
+	/// twice. So the code is six presses with a one last; any later press or a three press breaks
+	/// it.
+	/// </summary>
+	public void checkb() {
+		a.click ();
+		
+		if (count == 999999 && countfour == 2 && counttwo == 2 && countone == 2) {
+			giveReward();
+
+		}
+	}
+
+	public void oneb () {
+		a.click ();
+		count += 1;
+		countone += 1;
+		// The sixth counted press, if it is a one, sets the 999999 sentinel that checkb looks for.
+		if (count == 6) {
+			count = 999999;
+		}
+	}
+
+	public void twob() {
+		a.click ();
+		counttwo += 1;
+		count += 1;
+	}
+
+	public void threeb() {
+		a.click ();
+		count += 10;
+	}
+
+	public void fourb() {
+		a.click ();
+		countfour += 1;
+		count += 1;	
+	}
+
+	void Start() {
+ 		ChartboostSDK.Chartboost.cacheMoreApps(ChartboostSDK.CBLocation.Default);
+		GameObject lll = GameObject.Find("Sounds");
+		a = (Audio)lll.GetComponent (typeof(Audio));
+
+	}
+
+	public void exit() {
+		a.click ();
+		GameObject moregames = GameObject.FindGameObjectWithTag ("moregames");
+		Object.Destroy (moregames);
+	}
+
+	public void facebookpage() {
+		a.click();
+		Application.OpenURL("fb://page/100000000000000");
+	}
+
+	public void moregames() {
+		a.click ();
+		ChartboostSDK.Chartboost.showMoreApps(ChartboostSDK.CBLocation.Default);
+	}
+
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Copies saved candy ("score") and life counts into child Text labels tagged "candyt" and "lifet"
+/// on start.
+/// </summary>
+public class PrefShow : MonoBehaviour {
+
+
+	public int candy;
+	public int life;
+    // Use this for initialization
+    void Start () {
+
+        // Missing keys read as 0, so a fresh install shows 0 for both.
+        candy = PlayerPrefs.GetInt("score");
+        life = PlayerPrefs.GetInt("life");
+
+        Text[] lifess = this.gameObject.GetComponentsInChildren<Text>();
+        foreach (Text x in lifess) {
+            if (x.gameObject.tag == "lifet") {
+                x.text = ""+ life;
+                }
+            if (x.gameObject.tag == "candyt")
+            {
+                x.text = "" + candy;
+            }
+            }
+
+
+          
+  
+    }
+}
