@@ -70,7 +70,7 @@ namespace Soomla.Store.Example
             if (ssu.c > 0)
             {
                 ssu.takec();
-                int extrasweets = 3600;
+                int extrasweets = 3900;
                 int score = PlayerPrefs.GetInt("score");
                 newscore = score + extrasweets;
                 PlayerPrefs.SetInt("score", newscore);
