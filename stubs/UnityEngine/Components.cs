@@ -14,8 +14,6 @@ namespace UnityEngine
         }
 
         public static Vector2 operator *(Vector2 v, float f) { return new Vector2(v.x * f, v.y * f); }
-
-        public override string ToString() { return string.Format("({0:F2}, {1:F2})", x, y); }
     }
 
     public struct Vector3
@@ -48,8 +46,6 @@ namespace UnityEngine
             t = t < 0 ? 0 : t > 1 ? 1 : t;
             return a + (b - a) * t;
         }
-
-        public override string ToString() { return string.Format("({0:F2}, {1:F2}, {2:F2})", x, y, z); }
     }
 
     public struct Quaternion
