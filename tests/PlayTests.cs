@@ -27,6 +27,13 @@ public class PlayTests
         Engine.Run(1.1f);
     }
 
+    static WinVoids LoseTheGame()
+    {
+        Bonus.life = 0;
+        LoseLastBall();
+        return Host.Find<WinVoids>("LostGame(Clone)");
+    }
+
     [Fact]
     public void ALevelPlacesBricksAtTheMarkersLaunchesTheBallAndIsWonWhenNoBrickIsLeft()
     {
@@ -289,16 +296,12 @@ public class PlayTests
     public void TryAgainReloadsTheSameStageAndMainMenuGoesBack()
     {
         Host.Stage(3);
-        Bonus.life = 0;
-        LoseLastBall();
-        Host.Find<WinVoids>("LostGame(Clone)").TryAgain();
+        LoseTheGame().TryAgain();
         Engine.Run(1.1f);
         Assert.Equal("stage3", Application.loadedLevelName);
 
         Engine.Run(3.4f);
-        Bonus.life = 0;
-        LoseLastBall();
-        Host.Find<WinVoids>("LostGame(Clone)").MainMenu();
+        LoseTheGame().MainMenu();
         Engine.Run(0.1f);
         Assert.Equal("MainMenu", Application.loadedLevelName);
     }
