@@ -26,7 +26,7 @@ public class Audio : MonoBehaviour {
 		// The children are reordered by their audioIndex so slot 0 is music and slots 1 to 9 are
 		// the effects; every child source needs an audioIndex with a distinct indexN in range.
 		audioo = gameObject.GetComponentsInChildren<AudioSource> ();	
-		foreach (AudioSource au in audioo) {
+		foreach (AudioSource au in (AudioSource[])audioo.Clone()) {
 			audioIndex ai = au.gameObject.GetComponent<audioIndex>();
 			audioo[ai.indexN] = au;
 		}

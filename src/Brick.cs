@@ -130,8 +130,9 @@ public class Brick : MonoBehaviour {
 
             if (killBrick)
             {
-                Destroy(col);
-                // A hit kill brick falls; the bottom trigger removes it by its killbrick tag.
+                col.isTrigger = true;
+                // A hit kill brick falls through the ball; the bottom trigger removes it by its
+                // killbrick tag.
                 gameObject.GetComponent<Rigidbody2D>().gravityScale = 1f;
             }
 

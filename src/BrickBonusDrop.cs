@@ -123,7 +123,7 @@ public class BrickBonusDrop : MonoBehaviour {
                 Drop = Wide;
                 break;
             case 12:
-                    // R is still 12 here, with no re-roll, so Small is always chosen.
+                    R = Random.Range(1, 6);
                     if (R >= 4)
                     {
                         Drop = Small;

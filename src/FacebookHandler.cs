@@ -160,8 +160,8 @@ public class FacebookHandler : ConsoleBase
         string month = DateTime.UtcNow.ToString("yyyyMMddHHmmss");
         
 
-        string day = month.Remove(0, 6);
-        day = day.Remove(2, 6);
+        string day = month.Remove(0, 2);
+        day = day.Remove(6, 6);
 
       
 
@@ -178,8 +178,8 @@ public class FacebookHandler : ConsoleBase
     void checkttimead()
     {
 
-        // Only the day of the month is compared, so a post on the same date in a later month gives
-        // no reward.
+        // The whole date (yyMMdd) is compared, so any day other than the saved one gives the
+        // reward.
         if ( dayI != saveddayfb && onlyoncefb == 0)
         {
             onlyoncefb = 1;

@@ -68,6 +68,12 @@ public class ballScript : MonoBehaviour {
             Fadded = false;
         }
 
+        // A ball frozen by stoptime is left still until backtime.
+        if (Vback)
+        {
+            return;
+        }
+
         // Vertical speed within ±0.5 is pushed up by 0.5, and the position is sampled once per 0.3
         // seconds for the check below.
         if (body.velocity.y > -0.5f && body.velocity.y < 0.5f)
@@ -111,6 +117,7 @@ public class ballScript : MonoBehaviour {
 	{
 		timeV = body.velocity;
 		body.velocity = Vector3.zero;
+		Vback = true;
         Invoke("backtime", 3.0f);
         
 
@@ -119,6 +126,7 @@ public class ballScript : MonoBehaviour {
 	void backtime()
 	{
 		body.velocity = timeV;
+		Vback = false;
 	}
 
 }

@@ -136,6 +136,29 @@ public class MenuTests
     }
 
     [Fact]
+    public void EachSoundPlaysTheSourceWithItsAudioIndexWhateverTheChildOrder()
+    {
+        Host.Boot();
+        GameObject sounds = new GameObject("Reversed");
+        Audio audio = sounds.AddComponent<Audio>();
+        AudioSource[] byIndex = new AudioSource[10];
+        for (int i = 9; i >= 0; i--)
+        {
+            GameObject source = new GameObject("Reversed" + i);
+            source.transform.SetParent(sounds.transform, false);
+            byIndex[i] = source.AddComponent<AudioSource>();
+            source.AddComponent<audioIndex>().indexN = i;
+        }
+
+        Host.Load("MainMenu");
+        audio.bulletShot();
+        Assert.True(byIndex[0].isPlaying);
+        Assert.True(byIndex[1].isPlaying);
+        Assert.False(byIndex[9].isPlaying);
+        Assert.False(byIndex[8].isPlaying);
+    }
+
+    [Fact]
     public void BackReturnsToMainMenuFromAStageAndQuitsFromMainMenu()
     {
         Host.Stage(1, 0.5f);

@@ -238,8 +238,11 @@ public class PlayTests
         Bonus.clock = 1;
         Bonus.clockvoid();
         Assert.Equal(0, Bonus.clock);
+        Vector3 frozenAt = Ball.transform.position;
         Engine.Run(2.8f);
         Assert.Equal(0f, Velocity(Ball).x);
+        Assert.Equal(0f, Velocity(Ball).y);
+        Assert.Equal(frozenAt.y, Ball.transform.position.y);
         Engine.Run(0.3f);
         Assert.Equal(3f, Velocity(Ball).x, 3);
     }

@@ -75,7 +75,7 @@ public class ServiceTests
         Assert.Equal(1000f, GameObject.Find("FBLogin").transform.position.y);
         Assert.Equal(310, Host.Score);
         Assert.Equal("310", Host.Text("CandyText"));
-        Assert.Equal(Today.Day, PlayerPrefs.GetInt("dayfb"));
+        Assert.Equal(int.Parse(Today.ToString("yyMMdd")), PlayerPrefs.GetInt("dayfb"));
         facebook.post();
         Engine.Run(0.1f);
         Assert.Equal(310, Host.Score);
@@ -89,7 +89,7 @@ public class ServiceTests
         Engine.Run(0.1f);
         Assert.Equal("", Host.Find<InteractiveConsole>("Interactive Console").CheckResault);
 
-        PlayerPrefs.SetInt("dayfb", Today.Day);
+        PlayerPrefs.SetInt("dayfb", int.Parse(Today.ToString("yyMMdd")));
         Host.Load("MainMenu");
         Assert.False(Host.Find<Button>("FBPost").interactable);
         Host.Find<FacebookHandler>("Facebook").login();

@@ -84,6 +84,7 @@ namespace UnityEngine
 
     public class Collider2D : Component
     {
+        public bool isTrigger;
     }
 
     public class BoxCollider2D : Collider2D
