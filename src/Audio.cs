@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Audio : MonoBehaviour {
 
-	AudioSource[] audioo ;
+	AudioSource[] sources ;
 	public bool mute;
 	bool startonce;
 	int currentlevel;
@@ -15,24 +15,24 @@ public class Audio : MonoBehaviour {
 		// Runs only the first time level 2 loads; the object persists across scenes, so later
 		// loads keep the existing sources and mute state.
 		if (level == 2 && startonce == false) {
-			Startt();
+			LoadSources();
 			startonce = true;
 		}
 		
 	}
 
 
-	void Startt () {
+	void LoadSources () {
 		// The children are reordered by their audioIndex so slot 0 is music and slots 1 to 9 are
 		// the effects; every child source needs an audioIndex with a distinct indexN in range.
-		audioo = gameObject.GetComponentsInChildren<AudioSource> ();	
-		foreach (AudioSource au in (AudioSource[])audioo.Clone()) {
+		sources = gameObject.GetComponentsInChildren<AudioSource> ();	
+		foreach (AudioSource au in (AudioSource[])sources.Clone()) {
 			audioIndex ai = au.gameObject.GetComponent<audioIndex>();
-			audioo[ai.indexN] = au;
+			sources[ai.indexN] = au;
 		}
 		// A missing "mute" key reads as 0, so music plays on first launch.
-		int x = PlayerPrefs.GetInt("mute");
-		if(x==0){
+		int muted = PlayerPrefs.GetInt("mute");
+		if(muted==0){
 			playMusic();
 		}else{
 			mute =true;
@@ -51,58 +51,58 @@ public class Audio : MonoBehaviour {
 	}
 
 	public void playMusic(){
-		audioo [0].Play ();
+		sources [0].Play ();
 	}
 
 	public void stopMusic(){
-		audioo [0].Pause();
+		sources [0].Pause();
 	}
 
 	public void bulletShot(){
 		if (mute == false) {	
-			audioo [1].Play ();
+			sources [1].Play ();
 		}
 	}
 	public void bulletHit(){
 		if (mute == false) {
 
-			audioo [2].Play ();
+			sources [2].Play ();
 		}
 	}
 	public void ballBounce(){
 		if (mute == false) {
 
-			audioo [3].Play ();
+			sources [3].Play ();
 		}
 	}
 	public void ballHit(){
 		if (mute == false) {
 
-			audioo [4].Play ();
+			sources [4].Play ();
 		}
 	}
 	public void click(){
 		if (mute == false) {
 
-			audioo [5].Play ();
+			sources [5].Play ();
 		}
 	}
 	public void collectBonus(){
 		if (mute == false) {
 
-			audioo [6].Play ();
+			sources [6].Play ();
 		}
 	}
 	public void superMove(){
 		if (mute == false) {
 
-			audioo [7].Play ();
+			sources [7].Play ();
 		}
 	}
 	public void laser(){
 		if (mute == false) {
 
-			audioo [8].Play ();
+			sources [8].Play ();
 		}
 	}
 	void Update(){
@@ -117,7 +117,7 @@ public class Audio : MonoBehaviour {
 	}
 	public void gameEnd(){
 		if (mute == false) {
-			audioo [9].Play ();
+			sources [9].Play ();
 		}
 	}
 }

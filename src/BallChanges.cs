@@ -66,14 +66,14 @@ public class BallChanges : MonoBehaviour {
 				bhit.forceY *= 1.5f;
 			}
 			foreach(GameObject b in balls){
-				Rigidbody2D bodyy = b.GetComponent<Rigidbody2D>();
-				SpriteRenderer rndd = b.GetComponent<SpriteRenderer>();
+				Rigidbody2D ballBody = b.GetComponent<Rigidbody2D>();
+				SpriteRenderer ballRenderer = b.GetComponent<SpriteRenderer>();
 				BallChanges bch = b.GetComponent<BallChanges>();
 				// Every ball is set to this ball's startV, not its own, so all balls end up with
 				// the same velocity.
-				bodyy.velocity = startV;
-				bodyy.velocity *=1.5f;
-				rndd.color = new Color(1.0f,0.31f,0.31f,1);
+				ballBody.velocity = startV;
+				ballBody.velocity *=1.5f;
+				ballRenderer.color = new Color(1.0f,0.31f,0.31f,1);
 				bch.fastballe=true;bch.slowballe = false;bch.pentballe = false;
 				bch.startfast();
 			}
@@ -91,12 +91,12 @@ public class BallChanges : MonoBehaviour {
 				bhit.forceY *= 0.6f;
 			}
 			foreach(GameObject b in balls){
-				Rigidbody2D bodyy = b.GetComponent<Rigidbody2D>();
-				SpriteRenderer rndd = b.GetComponent<SpriteRenderer>();
+				Rigidbody2D ballBody = b.GetComponent<Rigidbody2D>();
+				SpriteRenderer ballRenderer = b.GetComponent<SpriteRenderer>();
 				BallChanges bch = b.GetComponent<BallChanges>();
-				bodyy.velocity = startV;
-				bodyy.velocity *= 0.6f;
-				rndd.color = new Color(0.5f,0.5f,1,1);
+				ballBody.velocity = startV;
+				ballBody.velocity *= 0.6f;
+				ballRenderer.color = new Color(0.5f,0.5f,1,1);
 				bch.fastballe=false;bch.slowballe = true;bch.pentballe = false;
 				bch.startslow();
 			}
@@ -124,11 +124,11 @@ public class BallChanges : MonoBehaviour {
 				bhit.forceY = bhit.starty;
 			}
 			foreach(GameObject b in balls){
-				Rigidbody2D bodyy = b.GetComponent<Rigidbody2D>();
-				SpriteRenderer rndd = b.GetComponent<SpriteRenderer>();
+				Rigidbody2D ballBody = b.GetComponent<Rigidbody2D>();
+				SpriteRenderer ballRenderer = b.GetComponent<SpriteRenderer>();
 				BallChanges bch = b.GetComponent<BallChanges>();
-				bodyy.velocity = startV;
-				rndd.color = new Color(1.0f,0.5f,0,1);
+				ballBody.velocity = startV;
+				ballRenderer.color = new Color(1.0f,0.5f,0,1);
 				bch.fastballe=false;bch.slowballe = false;bch.pentballe = true;
 				// The effect loop compares against this time and ends pent, restoring white, once
 				// pentTMax seconds have passed.

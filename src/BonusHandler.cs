@@ -20,7 +20,7 @@ public class BonusHandler : MonoBehaviour {
 	public bool win;
 	public bool lost ;
 	BonusHandler bns;
-	GameObject lostt;
+	GameObject lostGame;
 	bool reduceLife;
 	Audio audio;
 	public int life =1;
@@ -152,8 +152,8 @@ public class BonusHandler : MonoBehaviour {
 			// more miss.
 			if(life<0 && win == false && lost == false){
 				lost = true;
-				lostt = (GameObject) Resources.Load("Offline/LostGame", typeof(GameObject));
-				Instantiate(lostt,lostt.transform.position,lostt.transform.rotation);
+				lostGame = (GameObject) Resources.Load("Offline/LostGame", typeof(GameObject));
+				Instantiate(lostGame,lostGame.transform.position,lostGame.transform.rotation);
 				GameObject[] allBalls = GameObject.FindGameObjectsWithTag("ball");
 				foreach(GameObject b in allBalls){
 					Destroy(b);

@@ -21,8 +21,8 @@ public class BonusNumbers : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        GameObject tmpObj = GameObject.Find("Player");
-        bns = tmpObj.GetComponent<BonusHandler>();
+        GameObject player = GameObject.Find("Player");
+        bns = player.GetComponent<BonusHandler>();
         txt = gameObject.GetComponent<Text>();
 
         StartCoroutine(GetText(1));

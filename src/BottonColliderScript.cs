@@ -18,8 +18,8 @@ public class BottonColliderScript : MonoBehaviour {
         brc = ObjBrc.GetComponent<BrickCounter>();
         lost = (GameObject)Resources.Load("Offline/LostGame", typeof(GameObject));
 
-        GameObject tmpObj = GameObject.Find("Player");
-        bns = tmpObj.GetComponent<BonusHandler>();
+        GameObject player = GameObject.Find("Player");
+        bns = player.GetComponent<BonusHandler>();
 	}
 
     void OnTriggerEnter2D(Collider2D collider)
@@ -43,8 +43,8 @@ public class BottonColliderScript : MonoBehaviour {
     /// </summary>
     void checkEnd()
     {
-        GameObject[] obj = GameObject.FindGameObjectsWithTag("ball");
-        foreach (GameObject tmp in obj)
+        GameObject[] balls = GameObject.FindGameObjectsWithTag("ball");
+        foreach (GameObject ball in balls)
         {
             balln++;
             Debug.Log(balln);

@@ -56,7 +56,7 @@ public class Brick : MonoBehaviour {
         if (normalBrick && colorhelp == false)
         {
             colorhelp = true;
-            Colorr();
+            RandomColor();
         }
 
         if (normalBrick || killBrick)
@@ -147,7 +147,7 @@ public class Brick : MonoBehaviour {
                     {
                         if (child.gameObject.name == "break1")
                         {
-                            Vector3 pos = (child).gameObject.transform.position;
+                            Vector3 pos = child.gameObject.transform.position;
                             pos.z = -0.01f;
                             child.gameObject.transform.position = pos;
                         }
@@ -159,7 +159,7 @@ public class Brick : MonoBehaviour {
                     {
                         if (child.gameObject.name == "break2")
                         {
-                            Vector3 pos = (child).gameObject.transform.position;
+                            Vector3 pos = child.gameObject.transform.position;
                             pos.z = -0.01f;
                             child.gameObject.transform.position = pos;
                         }
@@ -223,7 +223,7 @@ public class Brick : MonoBehaviour {
                     {
                         if (child.gameObject.name == "break1")
                         {
-                            Vector3 pos = (child).gameObject.transform.position;
+                            Vector3 pos = child.gameObject.transform.position;
                             pos.z = -0.01f;
                             child.gameObject.transform.position = pos;
                         }
@@ -237,7 +237,7 @@ public class Brick : MonoBehaviour {
                     {
                         if (child.gameObject.name == "break2")
                         {
-                            Vector3 pos = (child).gameObject.transform.position;
+                            Vector3 pos = child.gameObject.transform.position;
                             pos.z = -0.01f;
                             child.gameObject.transform.position = pos;
                             Destroy(collider.gameObject);
@@ -317,7 +317,7 @@ public class Brick : MonoBehaviour {
     }
 
     //just for some colors
-    void Colorr()
+    void RandomColor()
     {
         // The upper bound is exclusive, so i is 1–8 and one of the eight tints is always applied.
         int i = UnityEngine.Random.Range(1, 9);

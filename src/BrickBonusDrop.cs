@@ -25,21 +25,21 @@ public class BrickBonusDrop : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-        GameObject tmpObj = GameObject.Find("prefabs");
-        loadprefab ttes = tmpObj.GetComponent<loadprefab>();
+        GameObject prefabObj = GameObject.Find("prefabs");
+        loadprefab prefabs = prefabObj.GetComponent<loadprefab>();
 
-        Candy1 = ttes.Candy1;
-        Candy2 = ttes.Candy2;
-        Fast = ttes.Fast;
-        Slow = ttes.Slow;
-        Pent = ttes.Pent;
-        Multi = ttes.Multi;
-        Gun = ttes.Gun;
-        Laser = ttes.Laser;
-        Clock = ttes.Clock;
-        Life = ttes.Life;
-        Wide = ttes.Wide;
-        Small = ttes.Small;
+        Candy1 = prefabs.Candy1;
+        Candy2 = prefabs.Candy2;
+        Fast = prefabs.Fast;
+        Slow = prefabs.Slow;
+        Pent = prefabs.Pent;
+        Multi = prefabs.Multi;
+        Gun = prefabs.Gun;
+        Laser = prefabs.Laser;
+        Clock = prefabs.Clock;
+        Life = prefabs.Life;
+        Wide = prefabs.Wide;
+        Small = prefabs.Small;
 
         // Range(1, 70) gives 1–69, and cases cover 1–12, so about 12 in 69 bricks (≈17%) drop
         // something. 13–69 leave Drop null.

@@ -25,8 +25,8 @@ public class BrickCounter : MonoBehaviour {
 
         won = (GameObject)Resources.Load("Offline/WonGame", typeof(GameObject));
 
-        GameObject tmpObj = GameObject.Find("Player");
-        bns = tmpObj.GetComponent<BonusHandler>();
+        GameObject player = GameObject.Find("Player");
+        bns = player.GetComponent<BonusHandler>();
 
 	}
 

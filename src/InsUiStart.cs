@@ -4,10 +4,10 @@ public class InsUiStart : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        GameObject objAudio = GameObject.Find("Canvas");
+        GameObject canvas = GameObject.Find("Canvas");
         // false keeps local layout values, so the UI prefab keeps its own placement inside the
         // Canvas.
-        transform.SetParent(objAudio.transform, false);
+        transform.SetParent(canvas.transform, false);
 	}
 
 }

@@ -35,8 +35,8 @@ public class PlayerBonuses : MonoBehaviour {
     }
     void getAudio()
     {
-        GameObject game = GameObject.Find("Sounds");
-        audio = game.GetComponent<Audio>();
+        GameObject sounds = GameObject.Find("Sounds");
+        audio = sounds.GetComponent<Audio>();
     }
 
 
@@ -50,8 +50,8 @@ public class PlayerBonuses : MonoBehaviour {
         {
             Instantiate(Candys, Candys.transform.position, Candys.transform.rotation);
             localCandys = 0;
-            BonusHandler sc = this.gameObject.GetComponent<BonusHandler>();
-            sc.score += 20;
+            BonusHandler bns = this.gameObject.GetComponent<BonusHandler>();
+            bns.score += 20;
         }
     }
     /// <summary>
@@ -61,9 +61,9 @@ public class PlayerBonuses : MonoBehaviour {
     void startBallmania()
     {
         int number = 0;
-        GameObject[] lifes = GameObject.FindGameObjectsWithTag("ball");
+        GameObject[] balls = GameObject.FindGameObjectsWithTag("ball");
 
-        foreach (GameObject life in lifes)
+        foreach (GameObject ball in balls)
         {
           number++;
         }
@@ -71,8 +71,8 @@ public class PlayerBonuses : MonoBehaviour {
         if(number >= 3)
         {
 		     Instantiate(Ballmania, Ballmania.transform.position, Ballmania.transform.rotation);
-             BonusHandler sc = this.gameObject.GetComponent<BonusHandler>();
-             sc.score += 20;
+             BonusHandler bns = this.gameObject.GetComponent<BonusHandler>();
+             bns.score += 20;
            
 
         }
@@ -119,37 +119,37 @@ public class PlayerBonuses : MonoBehaviour {
 
         if (collider.gameObject.tag == "gunb")
         {
-            BonusHandler sc = this.gameObject.GetComponent<BonusHandler>();
-            sc.gun += 1;
+            BonusHandler bns = this.gameObject.GetComponent<BonusHandler>();
+            bns.gun += 1;
             audio.collectBonus();
-            sc.gunn();
+            bns.gunn();
             Destroy(collider.gameObject);
 
         }
 
         if (collider.gameObject.tag == "laserb")
         {
-            BonusHandler sc = this.gameObject.GetComponent<BonusHandler>();
-            sc.laser += 1;
+            BonusHandler bns = this.gameObject.GetComponent<BonusHandler>();
+            bns.laser += 1;
             audio.collectBonus();
-            sc.laserr();
+            bns.laserr();
             Destroy(collider.gameObject);
 
         }
         if (collider.gameObject.tag == "lifeb")
         {
-            BonusHandler sc = this.gameObject.GetComponent<BonusHandler>();
-            sc.life += 1;
+            BonusHandler bns = this.gameObject.GetComponent<BonusHandler>();
+            bns.life += 1;
             audio.collectBonus();
             Destroy(collider.gameObject);
 
         }
         if (collider.gameObject.tag == "timeb")
         {
-            BonusHandler sc = this.gameObject.GetComponent<BonusHandler>();
-            sc.clock += 1;
+            BonusHandler bns = this.gameObject.GetComponent<BonusHandler>();
+            bns.clock += 1;
             audio.collectBonus();
-            sc.clockc();
+            bns.clockc();
             Destroy(collider.gameObject);
 
         }
@@ -180,8 +180,8 @@ public class PlayerBonuses : MonoBehaviour {
             candyTime1 = Time.time;
             startCandys();
             Destroy(collider.gameObject);
-            BonusHandler sc = this.gameObject.GetComponent<BonusHandler>();
-            sc.score += 10;
+            BonusHandler bns = this.gameObject.GetComponent<BonusHandler>();
+            bns.score += 10;
            
 
         }

@@ -8,11 +8,11 @@ public class PlayerColor : MonoBehaviour {
 
     void Start()
     {
-        Colorr();
+        RandomColor();
     }
 
 
-    void Colorr()
+    void RandomColor()
     {
         // Random.Range with ints excludes the upper bound, so rnd is 1 to 8 and exactly one branch
         // below runs.

@@ -42,7 +42,6 @@ public class PlayerMovment : MonoBehaviour {
                     }
 			else {
 				if (MousePosition.y > -4) {
-                    Vector3 p = transform.position;
                     body.velocity = Vector3.zero;
 
                      body.AddForce(new Vector3(-speed, 0, 0));

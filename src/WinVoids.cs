@@ -32,37 +32,37 @@ public class WinVoids : MonoBehaviour
 
         GameObject player = GameObject.Find("Player");
 
-        BonusHandler BHA = player.GetComponent<BonusHandler>();
+        BonusHandler bns = player.GetComponent<BonusHandler>();
         // Life can fall to -1 in play; it is clamped so a negative count is never saved.
-        if (BHA.life <= -1)
+        if (bns.life <= -1)
         {
-            BHA.life = 0;
+            bns.life = 0;
         }
-        PlayerPrefs.SetInt("life", BHA.life);
-        PlayerPrefs.SetInt("score", BHA.score);
-        PlayerPrefs.SetInt("gun", BHA.gun);
-        PlayerPrefs.SetInt("laser", BHA.laser);
-        PlayerPrefs.SetInt("pent", BHA.pent);
-        PlayerPrefs.SetInt("clock", BHA.clock);
+        PlayerPrefs.SetInt("life", bns.life);
+        PlayerPrefs.SetInt("score", bns.score);
+        PlayerPrefs.SetInt("gun", bns.gun);
+        PlayerPrefs.SetInt("laser", bns.laser);
+        PlayerPrefs.SetInt("pent", bns.pent);
+        PlayerPrefs.SetInt("clock", bns.clock);
 
 
-        GameObject game = GameObject.Find("Sounds");
-        audio = game.GetComponent<Audio>();
+        GameObject sounds = GameObject.Find("Sounds");
+        audio = sounds.GetComponent<Audio>();
         audio.gameEnd();
 
         level = PlayerPrefs.GetInt("level");
         if (isWin)
         { 
-        int avil = PlayerPrefs.GetInt("mlc");
+        int mlc = PlayerPrefs.GetInt("mlc");
         // Only clearing the highest unlocked level ("mlc") unlocks the next and pays 200 candy;
         // replaying an older level pays nothing.
-        if (avil == level - 1)
+        if (mlc == level - 1)
         {
             PlayerPrefs.SetInt("mlc", level);
 
-            int cr = PlayerPrefs.GetInt("score");
-            cr = cr + 200;
-                PlayerPrefs.SetInt("score", cr);
+            int score = PlayerPrefs.GetInt("score");
+            score = score + 200;
+                PlayerPrefs.SetInt("score", score);
                 }
         }
         }
@@ -83,8 +83,8 @@ public class WinVoids : MonoBehaviour
 
     void getAudio()
     {
-        GameObject game = GameObject.Find("Sounds");
-        audio = game.GetComponent<Audio>();
+        GameObject sounds = GameObject.Find("Sounds");
+        audio = sounds.GetComponent<Audio>();
     }
 
 

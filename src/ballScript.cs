@@ -78,9 +78,9 @@ public class ballScript : MonoBehaviour {
         // seconds for the check below.
         if (body.velocity.y > -0.5f && body.velocity.y < 0.5f)
         {
-           Vector3 body1 = body.velocity;
-            body1.y += 0.5f;
-            body.velocity = (Vector2)body1;
+           Vector3 velocity = body.velocity;
+            velocity.y += 0.5f;
+            body.velocity = velocity;
             if (!forcedownonce)
             {
                 forcedownonce = true;
@@ -95,9 +95,9 @@ public class ballScript : MonoBehaviour {
         {
             if (transform.position.y == lastY)
             {              
-                Vector3 body1 = body.velocity;
-                body1.y = -0.8f;
-                body.velocity = (Vector2)body1;
+                Vector3 velocity = body.velocity;
+                velocity.y = -0.8f;
+                body.velocity = velocity;
 
              }
         }

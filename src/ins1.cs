@@ -7,7 +7,7 @@ using System.Collections;
 /// </summary>
 public class ins1 : MonoBehaviour {
 
-    GameObject[] Poss;
+    GameObject[] markers;
     GameObject NormalBrick;
     GameObject ConcreteBrick;
     GameObject BreakableBrick;
@@ -19,7 +19,7 @@ public class ins1 : MonoBehaviour {
 
     void Start()
     {
-        Poss = GameObject.FindGameObjectsWithTag("pos");
+        markers = GameObject.FindGameObjectsWithTag("pos");
         NormalBrick = (GameObject)Resources.Load("Offline/NormalBrick", typeof(GameObject));
         ConcreteBrick = (GameObject)Resources.Load("Offline/ConcreteBrick", typeof(GameObject));
         BreakableBrick = (GameObject)Resources.Load("Offline/BreakableBrick", typeof(GameObject));
@@ -37,7 +37,7 @@ public class ins1 : MonoBehaviour {
         IEnumerator Bricks(float f)
     {
      
-        foreach (GameObject x in Poss)
+        foreach (GameObject x in markers)
         {
             Instantiate(NormalBrick, x.transform.position, x.transform.rotation);
         }
