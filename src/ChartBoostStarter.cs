@@ -56,7 +56,7 @@ public class ChartBoostStarter : MonoBehaviour {
 
 
         options = new ShowOptions();
-        options.resultCallback = AdCallackhandler;
+        options.resultCallback = AdCallbackHandler;
 
 
         // "adin" is 0 only before the first run; then saved hour is set to 0 and the date fields
@@ -209,9 +209,9 @@ public class ChartBoostStarter : MonoBehaviour {
         }
       
     }
-    void AdCallackhandler(ShowResult resault)
+    void AdCallbackHandler(ShowResult result)
     {
-        switch (resault)
+        switch (result)
         {
             case ShowResult.Finished:
                 //Reward
@@ -221,8 +221,8 @@ public class ChartBoostStarter : MonoBehaviour {
                 if (giveadreward && !rewardonce )
             {
 
-                var avil6 = PlayerPrefs.GetInt("score");
-                var added = avil6 + RewardSugar;
+                var score = PlayerPrefs.GetInt("score");
+                var added = score + RewardSugar;
                 PlayerPrefs.SetInt("score", added);
 
                 rewardonce = true;
@@ -231,12 +231,12 @@ public class ChartBoostStarter : MonoBehaviour {
                 // Saving today's date marks the reward as used until the next UTC day.
                 settimead();
                 // Refreshes every visible candy label with the new total.
-                GameObject[] lifesi = GameObject.FindGameObjectsWithTag("candyt");
+                GameObject[] labels = GameObject.FindGameObjectsWithTag("candyt");
 
-                foreach (GameObject lif in lifesi)
+                foreach (GameObject label in labels)
                 {
-                    Text x = lif.GetComponent<Text>();
-                    x.text = "" + added;
+                    Text text = label.GetComponent<Text>();
+                    text.text = "" + added;
 
                 }
             }
@@ -260,20 +260,20 @@ public class ChartBoostStarter : MonoBehaviour {
         if (giveadreward && !rewardonce)
         {
 
-            var avil6 = PlayerPrefs.GetInt("score");
-            var added = avil6 + RewardSugar;
+            var score = PlayerPrefs.GetInt("score");
+            var added = score + RewardSugar;
             PlayerPrefs.SetInt("score", added);
 
             rewardonce = true;
             giveadreward = false;
             btn.interactable = false;
             settimead();
-            GameObject[] lifesi = GameObject.FindGameObjectsWithTag("candyt");
+            GameObject[] labels = GameObject.FindGameObjectsWithTag("candyt");
 
-            foreach (GameObject lif in lifesi)
+            foreach (GameObject label in labels)
             {
-                Text x = lif.GetComponent<Text>();
-                x.text = "" + added;
+                Text text = label.GetComponent<Text>();
+                text.text = "" + added;
 
             }
         }

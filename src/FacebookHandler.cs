@@ -116,18 +116,18 @@ public class FacebookHandler : ConsoleBase
 
     void givereward()
     {
-        var avil6 = PlayerPrefs.GetInt("score");
-        var added = avil6 + Reward;
+        var score = PlayerPrefs.GetInt("score");
+        var added = score + Reward;
         PlayerPrefs.SetInt("score", added);
 
         settimead();
 
-        GameObject[] lifesi = GameObject.FindGameObjectsWithTag("candyt");
+        GameObject[] labels = GameObject.FindGameObjectsWithTag("candyt");
 
-        foreach (GameObject lif in lifesi)
+        foreach (GameObject label in labels)
         {
-            Text x = lif.GetComponent<Text>();
-            x.text = "" + added;
+            Text text = label.GetComponent<Text>();
+            text.text = "" + added;
 
         }
     }

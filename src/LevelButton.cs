@@ -13,10 +13,10 @@ public class LevelButton : MonoBehaviour {
     public bool StageScreen4;
     public bool StageScreen5;
 
-    private GameObject men;
+    private GameObject menu;
     private Animator anim;
 
-    private string scenee;
+    private string sceneName;
 
     private Audio audio;
 
@@ -26,8 +26,8 @@ public class LevelButton : MonoBehaviour {
         GameObject objAudio = GameObject.Find("Sounds");
         audio = objAudio.GetComponent<Audio>();
 
-        men = GameObject.FindGameObjectWithTag("menu");
-        anim = men.GetComponent<Animator>();
+        menu = GameObject.FindGameObjectWithTag("menu");
+        anim = menu.GetComponent<Animator>();
 
         mlc = PlayerPrefs.GetInt("mlc");
         btn = gameObject.GetComponent<Button>();
@@ -66,14 +66,14 @@ public class LevelButton : MonoBehaviour {
     public void ChangeScene(string scene)
     {
         audio.click();
-        scenee = scene;
+        sceneName = scene;
         anim.SetFloat("exit", 1f);
         Invoke("changescenee", 1f);
     }
 
     void changescenee()
     {
-        Application.LoadLevel(scenee);
+        Application.LoadLevel(sceneName);
     }
 
     public void GoToLevel()

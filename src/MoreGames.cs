@@ -13,11 +13,11 @@ public class MoreGames : MonoBehaviour {
 	private int counttwo =0;
 	private int countfour =0;
 	private int countone =0;
-	private Audio a;
+	private Audio audio;
 
 	public void resetb() {
 
-		a.click();
+		audio.click();
 		count = 0;
 		counttwo = 0;
 		countfour = 0;
@@ -31,14 +31,14 @@ public class MoreGames : MonoBehaviour {
 		int fr = PlayerPrefs.GetInt ("fr");
 		if (fr == 0) {
 			PlayerPrefs.SetInt("fr",1);
-			a.superMove();
+			audio.superMove();
 			int score = PlayerPrefs.GetInt("score");
 			score += 300;
 			PlayerPrefs.SetInt("score", score);
 			
-			GameObject[] gos2 = GameObject.FindGameObjectsWithTag("candyt");
-			foreach (GameObject sc in gos2) {
-				Text candy = sc.GetComponent<Text>();
+			GameObject[] labels = GameObject.FindGameObjectsWithTag("candyt");
+			foreach (GameObject label in labels) {
+				Text candy = label.GetComponent<Text>();
 				candy.text = "" + score;
 			}
 			exit();
@@ -53,7 +53,7 @@ public class MoreGames : MonoBehaviour {
 	/// it.
 	/// </summary>
 	public void checkb() {
-		a.click ();
+		audio.click ();
 		
 		if (count == 999999 && countfour == 2 && counttwo == 2 && countone == 2) {
 			giveReward();
@@ -62,7 +62,7 @@ public class MoreGames : MonoBehaviour {
 	}
 
 	public void oneb () {
-		a.click ();
+		audio.click ();
 		count += 1;
 		countone += 1;
 		// The sixth counted press, if it is a one, sets the 999999 sentinel that checkb looks for.
@@ -72,42 +72,42 @@ public class MoreGames : MonoBehaviour {
 	}
 
 	public void twob() {
-		a.click ();
+		audio.click ();
 		counttwo += 1;
 		count += 1;
 	}
 
 	public void threeb() {
-		a.click ();
+		audio.click ();
 		count += 10;
 	}
 
 	public void fourb() {
-		a.click ();
+		audio.click ();
 		countfour += 1;
 		count += 1;	
 	}
 
 	void Start() {
  		ChartboostSDK.Chartboost.cacheMoreApps(ChartboostSDK.CBLocation.Default);
-		GameObject lll = GameObject.Find("Sounds");
-		a = (Audio)lll.GetComponent (typeof(Audio));
+		GameObject sounds = GameObject.Find("Sounds");
+		audio = sounds.GetComponent<Audio> ();
 
 	}
 
 	public void exit() {
-		a.click ();
+		audio.click ();
 		GameObject moregames = GameObject.FindGameObjectWithTag ("moregames");
 		Object.Destroy (moregames);
 	}
 
 	public void facebookpage() {
-		a.click();
+		audio.click();
 		Application.OpenURL("fb://page/100000000000000");
 	}
 
 	public void moregames() {
-		a.click ();
+		audio.click ();
 		ChartboostSDK.Chartboost.showMoreApps(ChartboostSDK.CBLocation.Default);
 	}
 

@@ -17,14 +17,14 @@ public class PrefShow : MonoBehaviour {
         candy = PlayerPrefs.GetInt("score");
         life = PlayerPrefs.GetInt("life");
 
-        Text[] lifess = this.gameObject.GetComponentsInChildren<Text>();
-        foreach (Text x in lifess) {
-            if (x.gameObject.tag == "lifet") {
-                x.text = ""+ life;
+        Text[] labels = this.gameObject.GetComponentsInChildren<Text>();
+        foreach (Text label in labels) {
+            if (label.gameObject.tag == "lifet") {
+                label.text = ""+ life;
                 }
-            if (x.gameObject.tag == "candyt")
+            if (label.gameObject.tag == "candyt")
             {
-                x.text = "" + candy;
+                label.text = "" + candy;
             }
             }
 
